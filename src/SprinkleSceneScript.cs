@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class SprinkleSceneScript : MonoBehaviour
 {
     public SyrupBottlesManager syrupBottleScript;
-    public NextBtnPenModuleGameplay nextBtnScript;
+    public NexBtnSunshineGameplay nextBtnScript;
     public ToppingSceneScript toppingScript;
     public FruitsManager fruitScript;
 
@@ -41,9 +41,9 @@ public class SprinkleSceneScript : MonoBehaviour
         else
         {
             var sprinInstantiate = Instantiate(sprinkles[sprNum], sprinkles[sprNum].transform.position, Quaternion.identity); // Instantiate sprinkle object
-            // The clone is placed under the template's MoveSprinkleScript.parent with its scale
+            // The clone is placed under the template's SunshineMoveSprinkleScript.parent with its scale
             // reset to one, so it matches the template.
-            sprinInstantiate.transform.SetParent(sprinkles[sprNum].GetComponent<MoveSprinkleScript>().parent.transform); // Parent Object
+            sprinInstantiate.transform.SetParent(sprinkles[sprNum].GetComponent<SunshineMoveSprinkleScript>().parent.transform); // Parent Object
             sprinInstantiate.transform.localScale = Vector3.one;    // Reset Scale
             sprinInstantiate.SetActive(true);
 

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class ToppingSceneScript : MonoBehaviour {
     public SyrupBottlesManager syrupBottleScript;
-    public NextBtnPenModuleGameplay nextBtnScript;
+    public NexBtnSunshineGameplay nextBtnScript;
     public FruitsManager fruitScript;
     public GameObject[] jars;
     public GameObject[] spoons;

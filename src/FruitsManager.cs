@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FruitsManager : MonoBehaviour
+{
+    public int selectedFruit;
+}
