@@ -20,12 +20,6 @@ void Show(string what)
     Console.WriteLine($"[{scene.next.tag}] step {step}, next {(scene.next.gameObject.activeSelf ? "shown" : "hidden")}: {what}");
 }
 
-void DragOnto(GameObject target)
-{
-    Vector3 at = target.transform.position;
-    Input.mousePosition = new Vector3(at.x, at.y - 30, 0);
-}
-
 void Next()
 {
     scene.next.nextBtnClicked();
@@ -53,14 +47,11 @@ Show("salad and carrot on the board");
 scene.knife.OnPointerDown(pointer);
 foreach (CarrotTriggerScript trigger in scene.triggers)
 {
-    if (!trigger.GetComponent<BoxCollider2D>().enabled)
+    if (trigger.GetComponent<BoxCollider2D>().enabled)
     {
-        continue;
+        scene.Cut(trigger);
+        Engine.Run(2f);
     }
-    DragOnto(trigger.transform.GetChild(0).gameObject);
-    scene.knife.OnDrag(pointer);
-    trigger.gameObject.SendMessage("OnTriggerEnter2D", scene.knife.GetComponent<BoxCollider2D>());
-    Engine.Run(2f);
 }
 scene.knife.placeItemOnOriginalPosition();
 scene.knife.disableKnifeAnimator();
@@ -131,13 +122,9 @@ Show("frozen lolly out of the freezer");
 Next();
 scene.topping.toppingJarClicked(toppingNumber);
 Engine.Run(1.5f);
-SpoonTouchHnadler spoon = scene.spoons[toppingNumber];
-spoon.OnPointerDown(pointer);
-DragOnto(scene.lollyTrigger.gameObject);
-spoon.OnDrag(pointer);
-scene.lollyTrigger.gameObject.SendMessage("OnTriggerEnter2D", spoon.GetComponent<BoxCollider2D>());
+scene.Pour(scene.spoons[toppingNumber]);
 Engine.Run(0.1f);
-spoon.placeItemOnOriginalPosition();
+scene.spoons[toppingNumber].placeItemOnOriginalPosition();
 Engine.Run(0.4f);
 Show($"topping {Shown(scene.topping.toppingOnIcelolly[mould].transform)} on mould {mould}");
 

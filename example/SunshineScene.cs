@@ -1,5 +1,6 @@
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using WaterMelon;
 
@@ -101,6 +102,37 @@ public class SunshineScene
             }
         }
         return manager;
+    }
+
+    /// <summary>
+    /// The player drags the knife onto a trigger's marker; the host then delivers the contact, as
+    /// Unity's physics would.
+    /// </summary>
+    public void Cut(CarrotTriggerScript trigger)
+    {
+        PointAt(trigger.transform.GetChild(0).gameObject);
+        knife.OnDrag(new PointerEventData());
+        trigger.gameObject.SendMessage("OnTriggerEnter2D", knife.GetComponent<BoxCollider2D>());
+    }
+
+    /// <summary>
+    /// The player picks up a spoon and drags it onto the lolly, which it then touches.
+    /// </summary>
+    public void Pour(SpoonTouchHnadler spoon)
+    {
+        spoon.OnPointerDown(new PointerEventData());
+        PointAt(lollyTrigger.gameObject);
+        spoon.OnDrag(new PointerEventData());
+        lollyTrigger.gameObject.SendMessage("OnTriggerEnter2D", spoon.GetComponent<BoxCollider2D>());
+    }
+
+    /// <summary>
+    /// The pointer 30 px below the target, so that a dragged knife or spoon lands on it.
+    /// </summary>
+    public static void PointAt(GameObject target)
+    {
+        Vector3 at = target.transform.position;
+        Input.mousePosition = new Vector3(at.x, at.y - 30, 0);
     }
 
     public SunshineScene()
