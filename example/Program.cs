@@ -148,14 +148,21 @@ foreach (WaterMelon.RecieveCurrencyClick note in scene.customerNotes)
     Engine.Run(0.4f);
     Show($"paid {paid} of bill {scene.currency.billAmount}, change owed {scene.currency.getReturnCash()}, till {(scene.currency.returnCurrency.activeSelf ? "open" : "closed")}");
 }
-foreach (WaterMelon.ReturnCurrencyClick note in scene.tillNotes)
+void GiveChange(WaterMelon.ReturnCurrencyClick note)
 {
     double value = note.GetComponent<CurrencyValue>().currencyValue;
-    if (scene.purse.activeSelf && (value <= scene.currency.getReturnCash() || value == 10))
+    note.OnPointerClick(pointer);
+    Engine.Run(0.4f);
+    Show($"till note {value} {(note.transform.parent == null ? "given" : "refused")}: change owed {scene.currency.getReturnCash()}, purse {(scene.purse.activeSelf ? "open" : "closed")}");
+}
+
+// The till's largest note is more than the change owed, and is refused.
+GiveChange(scene.tillNotes[0]);
+foreach (WaterMelon.ReturnCurrencyClick note in scene.tillNotes)
+{
+    if (scene.purse.activeSelf && note.GetComponent<CurrencyValue>().currencyValue <= scene.currency.getReturnCash())
     {
-        note.OnPointerClick(pointer);
-        Engine.Run(0.4f);
-        Show($"till note {value} {(note.transform.parent == null ? "given" : "refused")}: change owed {scene.currency.getReturnCash()}, purse {(scene.purse.activeSelf ? "open" : "closed")}");
+        GiveChange(note);
     }
 }
 
