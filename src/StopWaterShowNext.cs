@@ -6,7 +6,6 @@ public class StopWaterShowNext : MonoBehaviour {
     
     public void showNextBtn()
     {
-        SoundManager._instance.nextButtonAppearanceSound(1);
         StartCoroutine(ShowNext());
     }
 

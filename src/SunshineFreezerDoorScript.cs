@@ -67,7 +67,6 @@ public class SunshineFreezerDoorScript : MonoBehaviour {
             // The lolly comes out 1s after the door-open animation starts. The call is name-based,
             // like the one above.
             Invoke("iceLollyOutAnimation", 1f);
-            nextBtnScript.showNextBtn();
         } else {
             // if progressbar is not complete
             powerOffBtn.SetActive(false);

@@ -283,8 +283,9 @@ public class SunshineTests : EngineTest
         door.powerOffClicked();
         Assert.False(door.powerOffBtn.activeSelf);
         Assert.True(Playing(door.door, "FreezerDoorOpenAnimation"));
-        Assert.True(NextShown());
+        Assert.False(NextShown());
         Engine.Run(1f);
+        Assert.True(NextShown());
         GameObject lolly = scene.freezer.iceLollyShapes[2];
         Assert.True(lolly.GetComponent<Canvas>().overrideSorting);
         Assert.Equal(1, lolly.GetComponent<Canvas>().sortingOrder);
