@@ -4,7 +4,7 @@ using WaterMelon;
 using Xunit;
 
 /// <summary>
-/// Jobs 23 to 26: the cashier of the example's scene, where a bill of 12.5 is paid with two 10s.
+/// The cashier of the example's scene, where a bill of 12.5 is paid with two 10s.
 /// </summary>
 public class CashierTests : EngineTest
 {

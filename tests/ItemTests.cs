@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 19 and 20: locked items open from saved data and are unlocked with coins.
+/// Locked items open from saved data and are unlocked with coins.
 /// </summary>
 public class ItemTests : EngineTest
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 27 to 29: the sound service, the tutorial hand and ListBank.
+/// The sound service, the tutorial hand and ListBank.
 /// </summary>
 public class SharedTests : EngineTest
 {

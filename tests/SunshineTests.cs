@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 15: the Sunshine lolly's steps, on the example's scene.
+/// The Sunshine lolly's steps, on the example's scene.
 /// </summary>
 public class SunshineTests : EngineTest
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 16 to 18: the syrup lolly in a pen mould, on a small scene of its three steps.
+/// The syrup lolly in a pen mould, on a small scene of its three steps.
 /// </summary>
 public class SyrupTests : EngineTest
 {

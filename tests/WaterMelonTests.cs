@@ -5,7 +5,7 @@ using WaterMelon;
 using Xunit;
 
 /// <summary>
-/// Jobs 21 and 22: the watermelon module's slicing and blender, on small scenes of their own.
+/// The watermelon module's slicing and blender, on small scenes of their own.
 /// </summary>
 public class WaterMelonTests : EngineTest
 {
