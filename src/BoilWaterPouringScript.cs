@@ -13,10 +13,10 @@ public class BoilWaterPouringScript : MonoBehaviour {
 	public void kettleClicked(){
         SoundManager._instance.pouringSound(1);
         kettle.transform.GetChild(0).gameObject.SetActive(false);
-        Animation ani1 = kettle.GetComponent<Animation>();
+        Animation anim = kettle.GetComponent<Animation>();
         // The clip must exist on the kettle's Animation, or reading .name throws.
-        string animText = ani1["WaterPouringKettleAnimation"].name;
-        ani1.Play(animText);
+        string animText = anim["WaterPouringKettleAnimation"].name;
+        anim.Play(animText);
         kettle.transform.GetChild(1).gameObject.SetActive(true);
         // The bowl water starts filling 0.2 s after the pour animation begins.
         Invoke("showWaterInBowl", 0.2f);
@@ -29,9 +29,9 @@ public class BoilWaterPouringScript : MonoBehaviour {
     public void showNextBtn()
     {
         SoundManager._instance.nextButtonAppearanceSound(1);
-        Animation ani1 = kettle.GetComponent<Animation>();
-        string text = ani1["StopWaterPouringKettleAnimation 1"].name;
-        ani1.Play(text);
+        Animation anim = kettle.GetComponent<Animation>();
+        string text = anim["StopWaterPouringKettleAnimation 1"].name;
+        anim.Play(text);
         SoundManager._instance.popUpSound(1);
         nextBtn.showNextBtn();
     }

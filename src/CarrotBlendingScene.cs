@@ -15,9 +15,9 @@ public class CarrotBlendingScene : MonoBehaviour
     public void beaterClicked() {
         beater.transform.GetChild(0).gameObject.SetActive(false);
         beater.GetComponent<Animation>().enabled = true;
-        Animation ani1 = beater.GetComponent<Animation>();
-        string animText = ani1["BlendingAnimation"].name;
-        ani1.Play(animText);
+        Animation anim = beater.GetComponent<Animation>();
+        string animText = anim["BlendingAnimation"].name;
+        anim.Play(animText);
         // Fixed at 9, so carrotSlices needs at least 9 entries.
         for (int i = 0; i < 9; i++)
         {
@@ -33,9 +33,9 @@ public class CarrotBlendingScene : MonoBehaviour
         SoundManager._instance.blenderSound(1);
         beater.GetComponent<UnityEngine.UI.Image>().sprite = beaterSprite;
         beater.GetComponent<Animation>().enabled = true;
-        Animation ani1 = beater.GetComponent<Animation>();
-        string animText = ani1["BlendingAnim"].name;
-        ani1.Play(animText);
+        Animation anim = beater.GetComponent<Animation>();
+        string animText = anim["BlendingAnim"].name;
+        anim.Play(animText);
         mixture.SetActive(true);
     }
 }

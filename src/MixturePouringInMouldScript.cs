@@ -27,9 +27,9 @@ public class MixturePouringInMouldScript : MonoBehaviour {
         yield return new WaitForSeconds(1);
         selectedMould[mouldScript.selectedMouldNum].GetComponent<UnityEngine.UI.Image>().enabled = false;
         selectedMould[mouldScript.selectedMouldNum].transform.GetChild(0).gameObject.SetActive(true);
-        Animation ani1 = selectedMould[mouldScript.selectedMouldNum].transform.GetChild(0).GetComponent<Animation>();
-        string animText = ani1["MouldCoverAnimation"].name;
-        ani1.Play(animText);
+        Animation anim = selectedMould[mouldScript.selectedMouldNum].transform.GetChild(0).GetComponent<Animation>();
+        string animText = anim["MouldCoverAnimation"].name;
+        anim.Play(animText);
         SoundManager._instance.popUpSound(1);
         StartCoroutine(showJug());
     }

@@ -10,9 +10,9 @@ public class ShowSaladAnimations : MonoBehaviour {
     /// </summary>
     public void showSaladObjects() {
         knife.GetComponent<Animation>().enabled = true;
-        Animation ani1 = knife.GetComponent<Animation>();
-        string animText = ani1["KnifePopupAnimation"].name;
-        ani1.Play(animText);
+        Animation anim = knife.GetComponent<Animation>();
+        string animText = anim["KnifePopupAnimation"].name;
+        anim.Play(animText);
         tutorialLine.SetActive(true);
         SoundManager._instance.popUpSound(1);
         Invoke("showKnife", 0.5f);

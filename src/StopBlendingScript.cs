@@ -9,9 +9,9 @@ public class StopBlendingScript : MonoBehaviour {
 
 	public void stopBlending(){
         finalMixture.SetActive(true);
-        Animation ani1 = beater.GetComponent<Animation>();
-        string animText = ani1["PutBlenderBackAnimation"].name;
-        ani1.Play(animText);
+        Animation anim = beater.GetComponent<Animation>();
+        string animText = anim["PutBlenderBackAnimation"].name;
+        anim.Play(animText);
         beater.GetComponent<UnityEngine.UI.Image>().sprite = beaterSprite;
         // This stops whatever is playing on the shared soundSource, including the blender sound.
         SoundManager._instance.soundSource.Stop();

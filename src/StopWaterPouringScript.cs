@@ -8,9 +8,9 @@ public class StopWaterPouringScript : MonoBehaviour {
         // source.
         kettle.transform.GetChild(1).gameObject.SetActive(false);
         SoundManager._instance.soundSource.Stop();
-        Animation ani1 = kettle.GetComponent<Animation>(); 
-        string animText = ani1["StopWaterPouringKettleAnimation 1"].name;
-        ani1.Play(animText);
+        Animation anim = kettle.GetComponent<Animation>(); 
+        string animText = anim["StopWaterPouringKettleAnimation 1"].name;
+        anim.Play(animText);
         
     }
 }
