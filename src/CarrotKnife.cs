@@ -52,10 +52,10 @@ public class CarrotKnife : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
         if (isMoveAble) {
             // Same offsets as the spoon: depth 100 for ScreenToWorldPoint, and 30 px above the
             // pointer.
-            Vector3 v3 = Input.mousePosition;
-            v3.y += 30f;
-            v3.z += 100f;
-            transform.position = mainCamera.ScreenToWorldPoint(v3);
+            Vector3 pointerPosition = Input.mousePosition;
+            pointerPosition.y += 30f;
+            pointerPosition.z += 100f;
+            transform.position = mainCamera.ScreenToWorldPoint(pointerPosition);
         }
     }
     #endregion

@@ -42,10 +42,10 @@ public class SpoonTouchHnadler : MonoBehaviour, IPointerDownHandler, IPointerUpH
         if (isMoveAble) {
             // mousePosition has z = 0, so 100 is added as the depth for ScreenToWorldPoint, and
             // the item sits 30 px above the pointer.
-            Vector3 v3 = Input.mousePosition;
-            v3.y += 30f;
-            v3.z += 100f;
-            transform.position = mainCamera.ScreenToWorldPoint(v3);
+            Vector3 pointerPosition = Input.mousePosition;
+            pointerPosition.y += 30f;
+            pointerPosition.z += 100f;
+            transform.position = mainCamera.ScreenToWorldPoint(pointerPosition);
         }
     }
     #endregion

@@ -40,14 +40,14 @@ public class SprinkleSceneScript : MonoBehaviour
         }
         else
         {
-            var sprinInstantiate = Instantiate(sprinkles[sprNum], sprinkles[sprNum].transform.position, Quaternion.identity); // Instantiate sprinkle object
+            var sprinkleClone = Instantiate(sprinkles[sprNum], sprinkles[sprNum].transform.position, Quaternion.identity); // Instantiate sprinkle object
             // The clone is placed under the template's SunshineMoveSprinkleScript.parent with its scale
             // reset to one, so it matches the template.
-            sprinInstantiate.transform.SetParent(sprinkles[sprNum].GetComponent<SunshineMoveSprinkleScript>().parent.transform); // Parent Object
-            sprinInstantiate.transform.localScale = Vector3.one;    // Reset Scale
-            sprinInstantiate.SetActive(true);
+            sprinkleClone.transform.SetParent(sprinkles[sprNum].GetComponent<SunshineMoveSprinkleScript>().parent.transform); // Parent Object
+            sprinkleClone.transform.localScale = Vector3.one;    // Reset Scale
+            sprinkleClone.SetActive(true);
 
-            sprinkesToAdd.Add(sprinInstantiate);    // Add sprinkle Object
+            sprinkesToAdd.Add(sprinkleClone);    // Add sprinkle Object
         }
         // Every click moves the next button on to the Cashier step.
         nextBtnScript.tag = "Cashier";

@@ -15,7 +15,7 @@ public class SunshineMoveSprinkleScript : MonoBehaviour, IDragHandler, IBeginDra
     public void OnDrag(PointerEventData eventData) {
         help.SetActive(false);
 
-        Vector3 stemp = new Vector3(mainCamera.ScreenToWorldPoint(eventData.position).x,
+        Vector3 pointerPosition = new Vector3(mainCamera.ScreenToWorldPoint(eventData.position).x,
             mainCamera.ScreenToWorldPoint(eventData.position).y, 0);
         // The sprinkle moves only while the pointer is inside restictedPosition. Outside it, the
         // sprinkle stays where it last was rather than clamping to the edge.
@@ -23,8 +23,8 @@ public class SunshineMoveSprinkleScript : MonoBehaviour, IDragHandler, IBeginDra
             Debug.Log("Drag area......");
             // z was zeroed above, so the sprinkle always ends at world z 100 whatever the camera
             // depth.
-            stemp.z += 100;
-            transform.position = new Vector3(stemp.x, stemp.y, stemp.z);
+            pointerPosition.z += 100;
+            transform.position = pointerPosition;
         }
     }
 

@@ -31,13 +31,13 @@ public class SunshineSprinkleSceneScript : MonoBehaviour {
             helpText.SetActive(true);
         } else {
             // if the clicked button in use then it will duplicate the gameobject 
-            GameObject temp = Instantiate(sprinkles[sprNum], sprinkles[sprNum].transform.position, Quaternion.identity);
+            GameObject sprinkleClone = Instantiate(sprinkles[sprNum], sprinkles[sprNum].transform.position, Quaternion.identity);
             // SetParent keeps world scale by default, so the clone's local scale is reset to 1
             // afterwards.
-            temp.transform.SetParent(sprinkles[sprNum].GetComponent<SunshineMoveSprinkleScript>().parent.transform);
-            temp.transform.localScale = Vector3.one;    // set local scale to 1
-            temp.SetActive(true);
-            sprinkesToAdd.Add(temp);    // add clone in list
+            sprinkleClone.transform.SetParent(sprinkles[sprNum].GetComponent<SunshineMoveSprinkleScript>().parent.transform);
+            sprinkleClone.transform.localScale = Vector3.one;    // set local scale to 1
+            sprinkleClone.SetActive(true);
+            sprinkesToAdd.Add(sprinkleClone);    // add clone in list
         }
 
         // This sets the Unity tag of the next button's GameObject. The tag must exist in the

@@ -58,9 +58,9 @@ public class ToppingSceneScript : MonoBehaviour {
 
         // if topping added before so remove that topping and add new
         if (toppingAdded) {
-            GameObject temp = tempTopping[0];
+            GameObject previousTopping = tempTopping[0];
             tempTopping.RemoveAt(addedToppingNumber);
-            temp.SetActive(false);
+            previousTopping.SetActive(false);
         }
 
         StartCoroutine(showToppingOnIcelolly());

@@ -158,21 +158,21 @@ namespace WaterMelon
 				int randomNumber = UnityEngine.Random.Range (0, splash.Length);
 				// The template's own position is the start point, and the splashPsoitions entry at
 				// the same index is the target, so both arrays must be the same length.
-				GameObject splashGenerate = Instantiate (splash [randomNumber], splash [randomNumber].transform.position, Quaternion.identity) as GameObject;
-				splashGenerate.transform.SetParent (splashParent.transform);
-				splashGenerate.GetComponent<Image> ().SetNativeSize ();
-				splashGenerate.transform.localScale = Vector3.one;
-				splashGenerate.SetActive (true);
-				LeanTween.move (splashGenerate, splashPsoitions [randomNumber].position, 1);
+				GameObject newSplash = Instantiate (splash [randomNumber], splash [randomNumber].transform.position, Quaternion.identity);
+				newSplash.transform.SetParent (splashParent.transform);
+				newSplash.GetComponent<Image> ().SetNativeSize ();
+				newSplash.transform.localScale = Vector3.one;
+				newSplash.SetActive (true);
+				LeanTween.move (newSplash, splashPsoitions [randomNumber].position, 1);
 
 				yield return new WaitForSeconds (0.3f);
 				// The first 1-second move is cut after 0.3 s and restarted as a 2-second move to
 				// the same target, which slows the splash partway.
-				LeanTween.cancel (splashGenerate);
-				LeanTween.move (splashGenerate, splashPsoitions [randomNumber].position, 2).setOnComplete (delegate() {
-					splashGenerate.GetComponent<Image> ().sprite = splashImage;
+				LeanTween.cancel (newSplash);
+				LeanTween.move (newSplash, splashPsoitions [randomNumber].position, 2).setOnComplete (delegate() {
+					newSplash.GetComponent<Image> ().sprite = splashImage;
 					SoundManager._instance.popUpSound (1);
-					splashGenerate.GetComponent<Image> ().SetNativeSize ();
+					newSplash.GetComponent<Image> ().SetNativeSize ();
 				});
 				// Float Range includes both ends, so the pause is any value from 2 to 5 seconds.
 				float randomNumberForWait = UnityEngine.Random.Range (2, 5);

@@ -24,9 +24,8 @@ namespace WaterMelon
 			// A note larger than the change still owed is rejected and nothing changes; equal
 			// amounts are accepted, leaving zero owed.
 			if (temp2 >= temp1) {
-				double temp3 = temp2 - temp1;
 				// Owed 7.5 and note 5 leaves 2.5 owed.
-				CurrencyManager._instance.returnCashUpdate (temp3);
+				CurrencyManager._instance.returnCashUpdate (temp2 - temp1);
 				transform.localScale = Vector3.one;
 				SoundManager._instance.pickItemsSound (1.0f);
 				GetComponent<Image> ().color = new Color (1.0f, 1.0f, 1.0f);
